@@ -16,7 +16,7 @@ namespace Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Records.WRecord
     /// Test record list page; the GET handler fills the machine dropdown and the default filter
     /// values.
     /// </summary>
-    public class IndexModel : TestRoomPageModel
+    public partial class IndexModel : TestRoomPageModel
     {
         public List<SelectListItem> MachineList { get; set; }
 

@@ -15,6 +15,6 @@ using Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form;
 
 namespace  Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Records.WRecord;
 
-public class IndexModel: TestRoomPageModel  
+public partial class IndexModel: TestRoomPageModel  
 {
 }
