@@ -2,10 +2,12 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
+using Volo.Abp.AspNetCore.Mvc.DataAnnotations;
 using Volo.Abp.AspNetCore.Mvc.UI.Theme.Shared;
 using Volo.Abp.Modularity;
 using Volo.Abp.UI.Navigation;
 using Volo.Abp.VirtualFileSystem;
+using Zalvotia.Ics.TestRoom.Localization;
 using Zalvotia.Ics.TestRoom.Web.Menus;
 using Zalvotia.Ics.TestRoom.Web.Options;
 
@@ -17,6 +19,12 @@ namespace Zalvotia.Ics.TestRoom.Web;
     )]
 public class TestRoomWebModule : AbpModule
 {
+    public override void PreConfigureServices(ServiceConfigurationContext context)
+    {
+        context.Services.PreConfigure<AbpMvcDataAnnotationsLocalizationOptions>(options =>
+            options.AddAssemblyResource(typeof(TestRoomResource), typeof(TestRoomWebModule).Assembly));
+    }
+
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
         // The full menu, or the compact Weixin one when the host sets WeixinMode.

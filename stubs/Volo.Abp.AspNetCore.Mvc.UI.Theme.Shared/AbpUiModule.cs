@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Mvc.ViewComponents;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Localization;
+using Volo.Abp.AspNetCore.Mvc.DataAnnotations;
 using Volo.Abp.AspNetCore.Mvc.UI.Widgets;
 using Volo.Abp.AspNetCore.Mvc.Validation;
 using Volo.Abp.Authorization;
@@ -21,7 +22,12 @@ public class AbpAspNetCoreMvcUiThemeSharedModule : AbpModule
     {
         var services = context.Services;
         services.AddHttpContextAccessor();
-        var mvc = services.AddMvc(options => options.Filters.Add<AbpValidationPageFilter>()).AddViewLocalization();
+        var localization = services.ExecutePreConfiguredActions<AbpMvcDataAnnotationsLocalizationOptions>();
+        services.AddSingleton(localization);
+        var mvc = services.AddMvc(options => options.Filters.Add<AbpValidationPageFilter>())
+            .AddViewLocalization()
+            .AddDataAnnotationsLocalization(options => options.DataAnnotationLocalizerProvider =
+                (type, factory) => factory.Create(localization.ResourceOf(type)));
 
         // Every module's assembly is an application part (controllers, pages, views, tag helpers).
         var parts = mvc.PartManager.ApplicationParts;
