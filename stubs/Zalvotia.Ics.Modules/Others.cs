@@ -35,7 +35,7 @@ namespace Zalvotia.Ics.Theme.Home.TagHelpers
         {
             output.TagName = "div";
             output.TagMode = TagMode.StartTagAndEndTag;
-            output.Attributes.SetAttribute("class", "card mb-3 position-relative");
+            output.Attributes.SetAttribute("class", "card mb-3 position-relative text-bg-primary");
             output.PreContent.SetHtmlContent($"<div class=\"card-header\">{WebUtility.HtmlEncode(Title)}</div><div class=\"card-body\">");
             output.PostContent.SetHtmlContent("</div>");
         }
