@@ -1,3 +1,2 @@
-// Namespaces that the module's views import and that hold no type of their own.
-namespace Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Shared { internal static class NamespaceMarker { } }
+// A namespace that the Weixin views import and that holds no type of its own.
 namespace Zalvotia.Ics.TestRoom.Web.Pages.Weixin.TestRoom { internal static class NamespaceMarker { } }

@@ -14,8 +14,9 @@ $(function () {
     };
 
     var load = function () {
-        var query = $.param({ maxResultCount: 1000 }) + ($filter.length ? '&' + $filter.serialize() : '');
-        abp.ajax({ url: api + '?' + query }).done(function (result) {
+        var query = { maxResultCount: 1000 };
+        $filter.serializeArray().forEach(function (field) { query[field.name.split('.').pop()] = field.value; });
+        abp.ajax({ url: api, data: query }).done(function (result) {
             var $body = $table.find('tbody').empty();
             result.items.forEach(function (item) {
                 var $row = $('<tr></tr>').appendTo($body);
