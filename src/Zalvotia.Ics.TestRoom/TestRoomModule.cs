@@ -1,0 +1,25 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp.AspNetCore.Mvc.UI.Theme.Shared;
+using Volo.Abp.Localization;
+using Volo.Abp.Modularity;
+using Zalvotia.Ics.TestRoom.EntityFrameworkCore;
+using Zalvotia.Ics.TestRoom.Localization;
+
+namespace Zalvotia.Ics.TestRoom;
+
+/// <summary>
+/// The core: storage (connection string "TestRoom", SQLite), mapping, texts and the app services.
+/// </summary>
+[DependsOn(typeof(AbpAspNetCoreMvcUiThemeSharedModule))]
+public class TestRoomModule : AbpModule
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        var configuration = context.Services.GetConfiguration();
+        context.Services.AddDbContext<TestRoomDbContext>(options => options.UseSqlite(configuration.GetConnectionString("TestRoom")));
+        context.Services.AddAutoMapper(options => options.AddProfile<TestRoomApplicationAutoMapperProfile>());
+        Configure<AbpLocalizationOptions>(options => options.Resources.Add<TestRoomResource>("zh-Hans").AddVirtualJson("/Localization/TestRoom"));
+    }
+}
