@@ -1,4 +1,5 @@
 // Stand-in for Volo.Abp.AspNetCore.Mvc's page model and view component bases.
+using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.DependencyInjection;
@@ -14,6 +15,11 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.RazorPages
         protected IObjectMapper ObjectMapper => LazyServiceProvider.LazyGetRequiredService<IObjectMapper>();
 
         protected ICurrentUser CurrentUser => LazyServiceProvider.LazyGetRequiredService<ICurrentUser>();
+
+        /// <summary>
+        /// The empty success answer of a modal's form post.
+        /// </summary>
+        protected virtual NoContentResult NoContent() => new();
     }
 }
 

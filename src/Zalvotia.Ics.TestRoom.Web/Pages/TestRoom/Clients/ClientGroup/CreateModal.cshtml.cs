@@ -4,6 +4,7 @@ using Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Clients.ClientGroup.ViewModels;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Clients.ClientGroup;
+using Clients = Zalvotia.Ics.TestRoom.Clients;
 
 public class CreateModalModel : TestRoomPageModel
 {

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 
 namespace Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Clients.KClient;
+using Clients = Zalvotia.Ics.TestRoom.Clients;
 
 public class CreateModalModel:TestRoomPageModel
 {

@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 
 namespace Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Clients.WClient;
+using Clients = Zalvotia.Ics.TestRoom.Clients;
 
 public class EditModalModel:TestRoomPageModel
 {
