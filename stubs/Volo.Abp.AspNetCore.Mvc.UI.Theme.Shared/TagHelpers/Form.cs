@@ -86,8 +86,13 @@ public abstract class AbpFormFieldTagHelper : TagHelper
                 _ when type.IsPrimitive || type == typeof(decimal) => ("number", null),
                 _ => ("text", null)
             };
-            control = Generator.GenerateTextBox(ViewContext, explorer, name, explorer.Model, format,
-                new { @class = "form-control" + size, type = inputType, step = inputType == "number" ? "any" : null });
+            var attributes = new Dictionary<string, object> { ["class"] = "form-control" + size, ["type"] = inputType };
+            if (inputType == "number")
+            {
+                attributes["step"] = "any";
+            }
+
+            control = Generator.GenerateTextBox(ViewContext, explorer, name, explorer.Model, format, attributes);
         }
 
         var label = Generator.GenerateLabel(ViewContext, explorer, name, null, new { @class = type == typeof(bool) ? "form-check-label" : "form-label" });

@@ -68,7 +68,7 @@ var abp = window.abp || {};
             },
             close: function () { modal && modal.hide(); },
             getModal: function () { return $container ? $container.find('.modal').first() : $(); },
-            getForm: function () { return manager.getModal().find('form').first(); },
+            getForm: function () { return $container ? $container.find('form').first() : $(); },
             showError: function (message) {
                 var $body = manager.getModal().find('.modal-body').first();
                 $body.find('.abp-modal-errors').remove();
