@@ -14,18 +14,13 @@ namespace Zalvotia.Ics.TestRoom;
 /// Reads one entity type: one by id (an unknown id throws <see cref="EntityNotFoundException"/>), or a
 /// filtered, sorted page.
 /// </summary>
-public abstract class TestRoomReadOnlyAppService<TEntity, TEntityDto, TGetListInput> : IApplicationService
+public abstract class TestRoomReadOnlyAppService<TEntity, TEntityDto, TGetListInput>(TestRoomDbContext dbContext, IObjectMapper objectMapper)
+    : IApplicationService
     where TEntity : TestRoomEntity
     where TGetListInput : PagedAndSortedResultRequestDto
 {
-    protected TestRoomDbContext DbContext { get; }
-    protected IObjectMapper ObjectMapper { get; }
-
-    protected TestRoomReadOnlyAppService(TestRoomDbContext dbContext, IObjectMapper objectMapper)
-    {
-        DbContext = dbContext;
-        ObjectMapper = objectMapper;
-    }
+    protected TestRoomDbContext DbContext { get; } = dbContext;
+    protected IObjectMapper ObjectMapper { get; } = objectMapper;
 
     public virtual async Task<TEntityDto> GetAsync(Guid id)
     {
@@ -50,14 +45,12 @@ public abstract class TestRoomReadOnlyAppService<TEntity, TEntityDto, TGetListIn
     protected virtual IQueryable<TEntity> ApplySorting(IQueryable<TEntity> query) => query.OrderBy(e => e.Id);
 }
 
-public abstract class TestRoomCrudAppService<TEntity, TEntityDto, TGetListInput, TCreateUpdateInput>
-    : TestRoomReadOnlyAppService<TEntity, TEntityDto, TGetListInput>, ICrudAppService<TEntityDto, Guid, TGetListInput, TCreateUpdateInput>
+public abstract class TestRoomCrudAppService<TEntity, TEntityDto, TGetListInput, TCreateUpdateInput>(TestRoomDbContext dbContext, IObjectMapper objectMapper)
+    : TestRoomReadOnlyAppService<TEntity, TEntityDto, TGetListInput>(dbContext, objectMapper),
+        ICrudAppService<TEntityDto, Guid, TGetListInput, TCreateUpdateInput>
     where TEntity : TestRoomEntity
     where TGetListInput : PagedAndSortedResultRequestDto
 {
-    protected TestRoomCrudAppService(TestRoomDbContext dbContext, IObjectMapper objectMapper) : base(dbContext, objectMapper)
-    {
-    }
 
     public virtual async Task<TEntityDto> CreateAsync(TCreateUpdateInput input)
     {

@@ -1,8 +1,5 @@
 namespace Zalvotia.Ics.TestRoom.Enums;
 
-/// <summary>
-/// Judgement of a test record (Y, W and K alike); Report marks an alert.
-/// </summary>
 public enum WRecordState
 {
     UnJudge = 0,

@@ -1,8 +1,5 @@
 namespace Zalvotia.Ics.TestRoom.Permissions;
 
-/// <summary>
-/// Permission names; each equals the name of the menu item it guards.
-/// </summary>
 public static class TestRoomPermissions
 {
     public const string GroupName = "TestRoom";

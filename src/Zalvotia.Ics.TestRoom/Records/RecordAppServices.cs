@@ -31,9 +31,6 @@ public interface IWRecordAppService : IApplicationService
 
     Task<PagedResultDto<WRecordDto>> GetListAsync(WRecordGetListInput input);
 
-    /// <summary>
-    /// The record's detail rows by Index.
-    /// </summary>
     Task<List<WDetailDto>> GetDetailsAsync(Guid id);
 
     /// <summary>
@@ -50,9 +47,6 @@ public interface IKRecordAppService : IApplicationService
 
     Task<List<KDetailDto>> GetDetailsAsync(Guid id);
 
-    /// <summary>
-    /// Stores how the record's problem was handled and marks it closed.
-    /// </summary>
     Task<KRecordDto> CloseAsync(Guid id, CloseKRecordDto input);
 }
 

@@ -20,18 +20,10 @@ public interface ITestRoomStatisticsAppService : IApplicationService
     Task<TestRoomStatisticsDto> GetAsync(Guid? groupId = null, int latestCount = 5);
 }
 
-public class TestRoomStatisticsAppService : ITestRoomStatisticsAppService, ITransientDependency
+public class TestRoomStatisticsAppService(TestRoomDbContext db) : ITestRoomStatisticsAppService, ITransientDependency
 {
-    private readonly TestRoomDbContext _dbContext;
-
-    public TestRoomStatisticsAppService(TestRoomDbContext dbContext)
-    {
-        _dbContext = dbContext;
-    }
-
     public virtual async Task<TestRoomStatisticsDto> GetAsync(Guid? groupId = null, int latestCount = 5)
     {
-        var db = _dbContext;
         return new TestRoomStatisticsDto
         {
             Y = await GetKindAsync(db.YRecords.Select(r => new TestRoomLatestRecordDto { Id = r.Id, Machine = r.Machine, RecordTime = r.RecordTime, State = r.State }),

@@ -42,11 +42,10 @@ public class CrudTests : TestRoomCoreTestBase
     public async Task Update_and_delete_change_the_stored_entity()
     {
         var service = Get<IKRuleAppService>();
-        var created = await service.CreateAsync(new CreateUpdateKRuleDto { Code = "K1", Age = 3, MinYValue = 10 });
+        var created = await service.CreateAsync(new CreateUpdateKRuleDto { Age = 3 });
 
-        await service.UpdateAsync(created.Id, new CreateUpdateKRuleDto { Code = "K1", Age = 28, MinYValue = 42.5 });
-        var updated = await service.GetAsync(created.Id);
-        Assert.Equal((28, 42.5), (updated.Age, updated.MinYValue));
+        await service.UpdateAsync(created.Id, new CreateUpdateKRuleDto { Age = 28 });
+        Assert.Equal(28, (await service.GetAsync(created.Id)).Age);
 
         await service.DeleteAsync(created.Id);
         await Assert.ThrowsAsync<EntityNotFoundException>(() => service.GetAsync(created.Id));

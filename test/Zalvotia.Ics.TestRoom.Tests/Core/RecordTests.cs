@@ -79,15 +79,12 @@ public class RecordTests : TestRoomCoreTestBase
         Seed(record, anonymous);
         var service = Get<IKRecordAppService>();
 
-        await service.CloseAsync(record.Id, new CloseKRecordDto
-        {
-            CloseTime = Day, CloserName = "li", ProblemReason = "mould", TreatmentMethod = "retest", ProcessingResults = "ok"
-        });
+        await service.CloseAsync(record.Id, new CloseKRecordDto { CloseTime = Day, CloserName = "li", ProblemReason = "why", TreatmentMethod = "how", ProcessingResults = "ok" });
         Db.ChangeTracker.Clear();
         var closed = await service.GetAsync(record.Id);
 
         Assert.True(closed.IsClosed);
-        Assert.Equal((Day, "li", "mould", "retest", "ok"), (closed.CloseTime, closed.CloserName, closed.ProblemReason, closed.TreatmentMethod, closed.ProcessingResults));
+        Assert.Equal((Day, "li", "why", "how", "ok"), (closed.CloseTime, closed.CloserName, closed.ProblemReason, closed.TreatmentMethod, closed.ProcessingResults));
         Assert.Equal(("K1", "zhang"), (closed.DeviceNo, closed.Creator?.UserName));
         Assert.Null((await service.GetAsync(anonymous.Id)).Creator);
     }

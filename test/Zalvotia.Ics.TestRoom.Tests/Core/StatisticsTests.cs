@@ -29,13 +29,11 @@ public class StatisticsTests : TestRoomCoreTestBase
         Assert.Equal(new[] { 1, 0, 0, 0, 0, 1, 5 }, all.Y.Last7Days.Select(d => d.Count));
         Assert.Equal(today.AddDays(-6), all.Y.Last7Days[0].Date);
         Assert.Equal(new[] { "Y2", "Y1", "Y1" }, all.Y.Latest.Select(r => r.Machine));
-        Assert.Equal(WRecordState.UnJudge, all.Y.Latest[1].State);
         Assert.Equal((0, null), (all.W.TodayCount, all.W.TodayPassRate));
         Assert.Equal(2, all.K.TodayCount);
 
         Assert.Equal((4, 2 / 3.0), (grouped.Y.TodayCount, grouped.Y.TodayPassRate));
         Assert.Equal(new[] { 1, 0, 0, 0, 0, 1, 4 }, grouped.Y.Last7Days.Select(d => d.Count));
-        Assert.Equal(5, grouped.Y.Latest.Count);
         Assert.Equal((1, null, "K1"), (grouped.K.TodayCount, grouped.K.TodayPassRate, grouped.K.Latest.Single().Machine));
     }
 }

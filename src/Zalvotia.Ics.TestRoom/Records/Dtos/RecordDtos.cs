@@ -91,9 +91,6 @@ public class KRecordDto : EntityDto<Guid>
     public DateTime CreationTime { get; set; }
     public string CreatorName { get; set; }
 
-    /// <summary>
-    /// The recorder, from CreatorName; null when that is empty.
-    /// </summary>
     public RecordCreatorDto? Creator { get; set; }
 }
 
@@ -156,14 +153,8 @@ public class TestRoomKindStatisticsDto
     /// </summary>
     public double? TodayPassRate { get; set; }
 
-    /// <summary>
-    /// Seven days, oldest first, today last.
-    /// </summary>
     public List<TestRoomDayCountDto> Last7Days { get; set; } = new();
 
-    /// <summary>
-    /// Newest first.
-    /// </summary>
     public List<TestRoomLatestRecordDto> Latest { get; set; } = new();
 }
 
