@@ -70,34 +70,33 @@ public class JsonStringLocalizerFactory : IStringLocalizerFactory
 
     public IStringLocalizer Create(string baseName, string location) => new JsonStringLocalizer(new());
 
+    /// <summary>
+    /// The texts of the resource's default culture, from the embedded JSON files under its virtual paths.
+    /// </summary>
     private JsonStringLocalizer Load(Type resourceType)
     {
-        // Texts per culture name, read from the embedded JSON files under the resource's virtual paths.
-        var texts = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+        var texts = new Dictionary<string, string>();
         if (_options.Resources.TryGetValue(resourceType, out var resource))
         {
             var assembly = resourceType.Assembly;
-            foreach (var path in resource.VirtualJsonPaths)
+            foreach (var prefix in resource.VirtualJsonPaths.Select(path => path.Trim('/').Replace('/', '.') + "."))
             {
-                var prefix = path.Trim('/').Replace('/', '.') + ".";
                 foreach (var name in assembly.GetManifestResourceNames().Where(n => n.Contains(prefix) && n.EndsWith(".json")))
                 {
                     using var stream = assembly.GetManifestResourceStream(name)!;
                     using var json = JsonDocument.Parse(stream);
-                    var culture = json.RootElement.GetProperty("culture").GetString()!;
-                    var cultureTexts = texts.TryGetValue(culture, out var found) ? found : texts[culture] = new();
-                    foreach (var text in json.RootElement.GetProperty("texts").EnumerateObject())
+                    if (json.RootElement.GetProperty("culture").GetString() == resource.DefaultCultureName)
                     {
-                        cultureTexts[text.Name] = text.Value.GetString()!;
+                        foreach (var text in json.RootElement.GetProperty("texts").EnumerateObject())
+                        {
+                            texts[text.Name] = text.Value.GetString()!;
+                        }
                     }
                 }
             }
-
-            texts.TryGetValue(resource.DefaultCultureName, out var defaults);
-            return new JsonStringLocalizer(defaults ?? new());
         }
 
-        return new JsonStringLocalizer(new());
+        return new JsonStringLocalizer(texts);
     }
 }
 

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Security.Claims;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
@@ -18,11 +21,14 @@ public class TestRoomHostFactory : WebApplicationFactory<Program>
 {
     private readonly string _database = Path.Combine(Path.GetTempPath(), $"testroom-{Guid.NewGuid():N}.db");
     private readonly (string Key, string Value)[] _settings;
+    private HttpClient _client;
 
     public TestRoomHostFactory(params (string Key, string Value)[] settings)
     {
         _settings = settings;
     }
+
+    public HttpClient Client => _client ??= CreateClient();
 
     protected override void ConfigureWebHost(IWebHostBuilder builder)
     {
@@ -56,6 +62,21 @@ public class TestRoomHostFactory : WebApplicationFactory<Program>
         var db = scope.ServiceProvider.GetRequiredService<TestRoomDbContext>();
         db.AddRange(entities);
         await db.SaveChangesAsync();
+    }
+
+    /// <summary>
+    /// The page's HTML, decoded.
+    /// </summary>
+    public async Task<string> GetPageAsync(string url) => WebUtility.HtmlDecode(await Client.GetStringAsync(url));
+
+    /// <summary>
+    /// Opens a form page and posts its form with the given fields, as its script does.
+    /// </summary>
+    public async Task<HttpResponseMessage> PostFormAsync(string formUrl, string postUrl, Dictionary<string, string> fields)
+    {
+        var page = await Client.GetStringAsync(formUrl);
+        fields["__RequestVerificationToken"] = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+        return await Client.PostAsync(postUrl, new FormUrlEncodedContent(fields));
     }
 
     protected override void Dispose(bool disposing)
