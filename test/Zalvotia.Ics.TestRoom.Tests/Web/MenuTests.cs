@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.UI.Navigation;
@@ -22,14 +23,18 @@ public class MenuTests
         Assert.Empty(empty.Items);
     }
 
-    [Fact]
-    public async Task Weixin_menu_adds_its_three_entries_at_top_level()
+    /// <summary>
+    /// The page shows the full menu as one group of twelve entries, or in Weixin mode the three record
+    /// entries at top level.
+    /// </summary>
+    [Theory]
+    [InlineData("false", "nav-link dropdown-toggle\" href=\"#\"", 1, 12)]
+    [InlineData("true", "nav-link \" href=\"/Weixin/TestRoom/Records/", 3, 0)]
+    public async Task Page_shows_the_full_or_the_weixin_menu(string weixinMode, string topLevel, int topLevelCount, int groupItems)
     {
-        using var host = new TestRoomHostFactory(("TestRoomWeb:WeixinMode", "true"));
-        var menu = await host.InScopeAsync(sp => sp.GetRequiredService<IMenuManager>().GetAsync(StandardMenus.Main),
-            "TestRoom.YRecord", "TestRoom.WRecord", "TestRoom.KRecord", "TestRoom.ClientGroup");
-        Assert.Equal(new[] { "/Weixin/TestRoom/Records/YRecord", "/Weixin/TestRoom/Records/WRecord", "/Weixin/TestRoom/Records/KRecord" },
-            menu.Items.Select(i => i.Url));
-        Assert.All(menu.Items, i => Assert.Empty(i.Items));
+        using var host = new TestRoomHostFactory(("TestRoomWeb:WeixinMode", weixinMode));
+        var page = await host.GetPageAsync("/");
+        Assert.Equal(topLevelCount, Regex.Matches(page, Regex.Escape(topLevel)).Count);
+        Assert.Equal(groupItems, Regex.Matches(page, "class=\"dropdown-item ").Count);
     }
 }
