@@ -45,6 +45,7 @@ public class CrudPageTests
 
         (await host.Client.DeleteAsync($"/api/test-room/{api}/{id}")).EnsureSuccessStatusCode();
         Assert.Empty(await ListAsync(host, api));
+        Assert.Equal(HttpStatusCode.NotFound, (await host.Client.GetAsync($"{page}/EditModal?id={id}")).StatusCode);
     }
 
     [Fact]

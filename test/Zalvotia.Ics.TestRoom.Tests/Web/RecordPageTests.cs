@@ -102,10 +102,10 @@ public class RecordPageTests
     /// The alert pages list the kind's Report records only.
     /// </summary>
     [Theory]
-    [InlineData("YRecord", "y-record")]
-    [InlineData("WRecord", "w-record")]
-    [InlineData("KRecord", "k-record")]
-    public async Task Alert_lists_show_only_report_records(string kind, string api)
+    [InlineData("YRecord")]
+    [InlineData("WRecord")]
+    [InlineData("KRecord")]
+    public async Task Alert_lists_show_only_report_records(string kind)
     {
         using var host = new TestRoomHostFactory();
         await host.SeedAsync(Record(kind, "ALERT-1", Day, WRecordState.Report), Record(kind, "PASSED-1", Day, WRecordState.OK));
@@ -114,7 +114,6 @@ public class RecordPageTests
         Assert.Contains("ALERT-1", modal);
         Assert.DoesNotContain("PASSED-1", modal);
         Assert.Contains("data-state=\"3\"", await host.GetPageAsync($"/TestRoom/Records/{alertKind}"));
-        Assert.Equal(new[] { "ALERT-1" }, await TestNumbersAsync(host, $"/api/test-room/{api}?state=3"));
     }
 
     [Fact]

@@ -4,10 +4,9 @@ using Zalvotia.Ics.TestRoom.Enums;
 
 namespace Zalvotia.Ics.TestRoom.Clients.Dtos;
 
-public class ClientGroupDto : EntityDto<Guid>
+public class ClientGroupDto : CreateUpdateClientGroupDto
 {
-    public string Name { get; set; }
-    public string Remark { get; set; }
+    public Guid Id { get; set; }
 }
 
 public class CreateUpdateClientGroupDto
@@ -25,16 +24,6 @@ public class ClientGroupGetListInput : PagedAndSortedResultRequestDto
     public string? Remark { get; set; }
 }
 
-public abstract class TestRoomClientDto : EntityDto<Guid>
-{
-    public Guid? GroupId { get; set; }
-    public string Code { get; set; }
-    public string Name { get; set; }
-    public string SmsPhoneNumbers { get; set; }
-    public Guid? MessageCenterGroupId { get; set; }
-    public string Remark { get; set; }
-}
-
 public abstract class CreateUpdateTestRoomClientDto
 {
     public Guid? GroupId { get; set; }
@@ -45,9 +34,9 @@ public abstract class CreateUpdateTestRoomClientDto
     public string Remark { get; set; }
 }
 
-public class YClientDto : TestRoomClientDto
+public class YClientDto : CreateUpdateYClientDto
 {
-    public YAlarmRule AlarmRule { get; set; }
+    public Guid Id { get; set; }
 }
 
 public class CreateUpdateYClientDto : CreateUpdateTestRoomClientDto
@@ -55,9 +44,9 @@ public class CreateUpdateYClientDto : CreateUpdateTestRoomClientDto
     public YAlarmRule AlarmRule { get; set; }
 }
 
-public class WClientDto : TestRoomClientDto
+public class WClientDto : CreateUpdateWClientDto
 {
-    public TestRoomRoundingType RoundingType { get; set; }
+    public Guid Id { get; set; }
 }
 
 public class CreateUpdateWClientDto : CreateUpdateTestRoomClientDto
@@ -65,8 +54,9 @@ public class CreateUpdateWClientDto : CreateUpdateTestRoomClientDto
     public TestRoomRoundingType RoundingType { get; set; }
 }
 
-public class KClientDto : TestRoomClientDto
+public class KClientDto : CreateUpdateKClientDto
 {
+    public Guid Id { get; set; }
 }
 
 public class CreateUpdateKClientDto : CreateUpdateTestRoomClientDto

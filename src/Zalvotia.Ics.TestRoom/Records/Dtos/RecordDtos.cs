@@ -5,16 +5,9 @@ using Zalvotia.Ics.TestRoom.Enums;
 
 namespace Zalvotia.Ics.TestRoom.Records.Dtos;
 
-public class TestRoomCloseDto : EntityDto<Guid>
+public class TestRoomCloseDto : CreateUpdateTestRoomCloseDto
 {
-    public Guid RecordId { get; set; }
-    public DateTime CloseTime { get; set; }
-    public Guid CloserId { get; set; }
-    public string CloserName { get; set; }
-    public string Department { get; set; }
-    public string ProblemReason { get; set; }
-    public string TreatmentMethod { get; set; }
-    public string ProcessingResults { get; set; }
+    public Guid Id { get; set; }
 }
 
 public class CreateUpdateTestRoomCloseDto
@@ -89,8 +82,6 @@ public class KRecordDto : EntityDto<Guid>
     public double TestResult { get; set; }
     public string DeviceNo { get; set; }
     public DateTime CreationTime { get; set; }
-    public string CreatorName { get; set; }
-
     public RecordCreatorDto? Creator { get; set; }
 }
 

@@ -3,14 +3,9 @@ using Volo.Abp.Application.Dtos;
 
 namespace Zalvotia.Ics.TestRoom.Rules.Dtos;
 
-public class KRuleDto : EntityDto<Guid>
+public class KRuleDto : CreateUpdateKRuleDto
 {
-    public string Code { get; set; }
-    public string StrengthLevel { get; set; }
-    public int Age { get; set; }
-    public double MinYValue { get; set; }
-    public double MinZValue { get; set; }
-    public string Remark { get; set; }
+    public Guid Id { get; set; }
 }
 
 public class CreateUpdateKRuleDto
@@ -23,16 +18,9 @@ public class CreateUpdateKRuleDto
     public string Remark { get; set; }
 }
 
-public class WRuleDto : EntityDto<Guid>
+public class WRuleDto : CreateUpdateWRuleDto
 {
-    public string Name { get; set; }
-    public string Remark { get; set; }
-    public double MinReL { get; set; }
-    public double MinRm { get; set; }
-    public double MinA { get; set; }
-    public double MinAgt { get; set; }
-    public double MinRmReL { get; set; }
-    public double MaxRelRel { get; set; }
+    public Guid Id { get; set; }
 }
 
 public class CreateUpdateWRuleDto
