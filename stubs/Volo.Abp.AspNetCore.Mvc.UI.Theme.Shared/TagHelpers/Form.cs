@@ -92,7 +92,9 @@ public abstract class AbpFormFieldTagHelper : TagHelper
                 attributes["step"] = "any";
             }
 
-            control = Generator.GenerateTextBox(ViewContext, explorer, name, explorer.Model, format, attributes);
+            // A number of an empty form shows its default, so that a field left as it is posts 0.
+            var value = explorer.Model ?? (inputType == "number" && type == explorer.ModelType ? Activator.CreateInstance(type) : null);
+            control = Generator.GenerateTextBox(ViewContext, explorer, name, value, format, attributes);
         }
 
         var label = Generator.GenerateLabel(ViewContext, explorer, name, null, new { @class = type == typeof(bool) ? "form-check-label" : "form-label" });
