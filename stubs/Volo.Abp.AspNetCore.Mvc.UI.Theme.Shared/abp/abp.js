@@ -31,7 +31,7 @@ var abp = window.abp || {};
         }
     };
 
-    /* Loads a modal page, posts its form and calls the onResult callbacks on success; a 400 shows its errors. */
+    /* Loads a modal page (once while it loads), posts its form and calls the onResult callbacks on success; a 400 shows its errors. */
     abp.ModalManager = function (options) {
         if (typeof options === 'string') {
             options = { viewUrl: options };
@@ -40,9 +40,14 @@ var abp = window.abp || {};
         var openCallbacks = [];
         var $container = null;
         var modal = null;
+        var opening = false;
         var manager = {
             open: function (args) {
-                return $.get(options.viewUrl, args).done(function (html) {
+                if (opening) {
+                    return;
+                }
+                opening = true;
+                return $.get(options.viewUrl, args).always(function () { opening = false; }).done(function (html) {
                     manager.close();
                     $container = $('<div></div>').appendTo(document.body).html(html);
                     var $modal = $container.find('.modal').first();

@@ -65,6 +65,7 @@ public class RecordPageTests
         var page = await host.GetPageAsync("/Weixin/TestRoom/Records/WRecord/DetailModal?id=" + judged.Id);
         Assert.Contains("HRB400", page);
         Assert.Contains("1.08", page);
+        Assert.Contains("id=\"txtId\" type=\"hidden\"", page);
         Assert.DoesNotContain("规则", await host.GetPageAsync("/Weixin/TestRoom/Records/WRecord/DetailModal?id=" + unknown.Id));
     }
 
@@ -73,14 +74,16 @@ public class RecordPageTests
     {
         using var host = new TestRoomHostFactory();
         var alert = (KRecord)Record("KRecord", "K1", Day, WRecordState.Report);
-        await host.SeedAsync(alert);
+        await host.SeedAsync(new object[] { alert }.Concat(Enumerable.Range(1, 3).Select(i => new KDetail { RecordId = alert.Id, Index = i })).ToArray());
         var url = "/TestRoom/Records/KRecord/DetailModal";
         var fields = new Dictionary<string, string>
         {
             ["Id"] = alert.Id.ToString(), ["CloseViewModel.ProblemReason"] = "", ["CloseViewModel.TreatmentMethod"] = "Redo",
             ["CloseViewModel.ProcessingResults"] = "OK", ["CloseViewModel.CloseTime"] = "2026-12-02", ["CloseViewModel.CloserName"] = "Li"
         };
-        Assert.DoesNotContain("readonly", await host.GetPageAsync($"{url}?id={alert.Id}"));
+        var openPage = await host.GetPageAsync($"{url}?id={alert.Id}");
+        Assert.DoesNotContain("readonly", openPage);
+        Assert.Contains("<th>3</th>", openPage);
 
         var refused = await host.PostFormAsync($"{url}?id={alert.Id}", url, fields);
         Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);

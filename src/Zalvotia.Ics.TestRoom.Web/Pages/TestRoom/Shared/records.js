@@ -42,8 +42,9 @@ testRoom.recordList = function (options) {
 };
 
 /* A K record opens its detail modal, from a list or from another modal. */
+testRoom.kDetailModal = new abp.ModalManager('/TestRoom/Records/KRecord/DetailModal');
 $(document).off('click.testRoomK').on('click.testRoomK', '[data-k-record-id]', function () {
     var $modal = $(this).closest('.modal');
     $modal.length && bootstrap.Modal.getInstance($modal[0]).hide();
-    new abp.ModalManager('/TestRoom/Records/KRecord/DetailModal').open({ id: $(this).data('k-record-id') });
+    testRoom.kDetailModal.open({ id: $(this).data('k-record-id') });
 });

@@ -13,6 +13,7 @@ namespace Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Records.WRecord;
 /// </summary>
 public class DetailModalModel : TestRoomPageModel
 {
+    [HiddenInput]
     [BindProperty(SupportsGet = true)]
     public Guid Id { get; set; }
 
