@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System;
-using DateTime = System.DateTime;
 using Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Records.WRecord.ViewModels;
 
 namespace Zalvotia.Ics.TestRoom.Web.Pages.TestRoom.Records.WRecord
