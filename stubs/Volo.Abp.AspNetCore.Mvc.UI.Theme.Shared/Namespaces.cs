@@ -5,3 +5,4 @@ namespace Volo.Abp.Security.Claims { internal static class NamespaceMarker { } }
 namespace Volo.Abp.AspNetCore.Mvc.UI.Packages { internal static class NamespaceMarker { } }
 namespace Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Table { internal static class NamespaceMarker { } }
 namespace Volo.Abp.AspNetCore.Mvc.UI.Theme.Shared.Components.Toolbars.MainToolbar { internal static class NamespaceMarker { } }
+namespace Volo.Abp.AspNetCore.Mvc.UI.Theme.Shared.Extensions { internal static class NamespaceMarker { } }
